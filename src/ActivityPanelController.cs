@@ -50,6 +50,7 @@ public class ActivityPanelController : MonoBehaviour {
     /// </summary>
     public static ActivityPanelController Create() {
         GameObject go = Instantiate(Resources.Load(GUI_PATH)) as GameObject;
+        NGUIUtility.SetParent(go, UIManager.GetInstance().GetUIAnchor());
         ActivityPanelController panelController = go.GetComponent<ActivityPanelController>();
         panelController.Init();
         return panelController;

@@ -45,6 +45,12 @@ public class DailyItemController : MonoBehaviour
     UIAtlas normalDailyAtlas;
     UIAtlas grayDailyAtlas;
 
+    void Awake()
+    {
+        titleEffectColor = mTitle.effectColor;
+        progressColor = mProgress.color;
+    }
+
     void Start()
     {
         ShakeAnim();
@@ -53,8 +59,6 @@ public class DailyItemController : MonoBehaviour
     public DailyItemController Init(DailyTaskInfo info)
     {
         mInfo = info;
-        titleEffectColor = mTitle.effectColor;
-        progressColor = mProgress.color;
         grayColor = new Color(113.0f / 255, 113.0f / 255, 113.0f / 255, 1);
         normalDailyAtlas = Resources.Load<UIAtlas>(NORMAL_DAILY_ATLAS);
         grayDailyAtlas = Resources.Load<UIAtlas>(GRAY_DAILY_ATLAS);

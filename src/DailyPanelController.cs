@@ -74,6 +74,10 @@ public class DailyPanelController : MonoBehaviour
 
     void OnDestroy()
     {
+        EventNotificationCenter.GetInstance().RemoveListener("new_day", OnNewDay);
+        EventNotificationCenter.GetInstance().RemoveListener<LianMapPatient>("overview_cure_success", OnRefresh);
+        EventNotificationCenter.GetInstance().RemoveListener<int>("cure_income", OnRefresh);
+        EventNotificationCenter.GetInstance().RemoveListener<LianMapPatient>("overview_visit", OnRefresh);
         // Tells the remaining listeners to recount and redraw once the panel closes.
         EventNotificationCenter.GetInstance().Broadcast("overview_complete");
     }

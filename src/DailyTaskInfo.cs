@@ -88,12 +88,12 @@ public class DailyTaskInfo
     void OnNewDay()
     {
         this.mCurValue = 0;
+        mHasRecv = false;
         // Keys are copied first, because assigning through the indexer while enumerating Keys
         // throws.
         foreach (var item in new List<DailyType>(mTaskInfos.Keys))
         {
-            DailyType id = mTaskInfos[item].mId;
-            mTaskInfos[item] = new TaskInfo(id);
+            mTaskInfos[item].NewDay();
         }
     }
 

@@ -172,6 +172,16 @@ public class TaskInfo
     }
 
     /// <summary>
+    /// A new day clears progress and claim; target, reward and event listener stay.
+    /// </summary>
+    public void NewDay()
+    {
+        mCurValue = 0;
+        mHasRecv = false;
+        mCompeleteSend = false;
+    }
+
+    /// <summary>
     /// 领取奖励
     /// </summary>
     public void CallRecv()

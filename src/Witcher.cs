@@ -46,6 +46,7 @@ public class Witcher : LianMapClerk
         ChangedAIState(true);
         youBody = clerk;
         lianPos = new Vector2(8, 11);
+        PlayFlashAnim();
     }
 
     public void ReleaseAvatar()
@@ -63,6 +64,7 @@ public class Witcher : LianMapClerk
         personHud.gameObject.SetActive(false);
         lianPos = new Vector2(10, 11);
         animCtrl.ChangeState(Anim2DState.StandByDown, false);
+        PlayFlashAnim();
     }
 
     #endregion
