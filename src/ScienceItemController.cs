@@ -161,7 +161,6 @@ public class ScienceItemController : MonoBehaviour {
    void OnStartUpgrade()
    {
        blueCover.gameObject.SetActive(true);
-       StopAllCoroutines();
        StartCoroutine( ClipPanel());
    }
 

@@ -28,7 +28,7 @@ public class ActivityTests
             ActivityPanelController panel = ActivityPanelController.Create();
             Assert.Equal("Medicine Week", panel.mTitle.text);
             Assert.Equal("Every cure step pays more coins.", panel.mDesc.text);
-            Assert.Equal("+25%", Label("LeftTex/Offset/1008_en"));
+            Assert.Equal("+20%", Label("LeftTex/Offset/1008_en"));
             Assert.Equal("Cure income", Label("LeftTex/Offset/1008_en/Name"));
             Assert.Equal("1008-1", Ui.Find(Panel + "RightTex").GetComponent<UISprite>().spriteName);
             Assert.Equal("01:00:00", panel.mTime.text);

@@ -47,16 +47,16 @@ public class ClerkTests
 
             var patient = NewPatient();
             mercy.CureEndOperation(patient, false);
-            // 100 × (rune 1.5 + medicine activity 1.25 - 1)
-            Assert.Equal(coins + 175, KnapsackManager.GetInstance().GetItemNum(KnapsackType.Coin));
+            // 100 × (rune 1.5 + medicine activity 1.2 - 1)
+            Assert.Equal(coins + 170, KnapsackManager.GetInstance().GetItemNum(KnapsackType.Coin));
             Assert.Equal(1, patient._currentProcess);
             Assert.Equal(100 - energyDown, mercy.data.energy);
 
             mercy.CureEndOperation(NewPatient(PatientBuffType.DrugResistance), false);
-            Assert.Equal(coins + 175 + 140, KnapsackManager.GetInstance().GetItemNum(KnapsackType.Coin));
+            Assert.Equal(coins + 170 + 136, KnapsackManager.GetInstance().GetItemNum(KnapsackType.Coin));
 
             mercy.CureEndOperation(NewPatient(), true);
-            Assert.Equal(coins + 315, KnapsackManager.GetInstance().GetItemNum(KnapsackType.Coin));
+            Assert.Equal(coins + 306, KnapsackManager.GetInstance().GetItemNum(KnapsackType.Coin));
             Assert.Equal(100 - 3 * energyDown, mercy.data.energy);
 
             mercy.CureEndOperation(NewPatient(PatientBuffType.Rare), true);

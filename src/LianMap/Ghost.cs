@@ -3,7 +3,7 @@ using UnityEngine;
 namespace LianMap
 {
 	/// <summary>
-	/// The soul that rises from a dead person's place and fades out.
+	/// The soul that rises from a dead person's place for a while and then goes away.
 	/// </summary>
 	public class Ghost : MonoBehaviour
 	{

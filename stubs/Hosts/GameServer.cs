@@ -58,9 +58,7 @@ public class GameServer
         lock (clients)
         {
             foreach (TcpClient c in clients)
-            {
                 c.Close();
-            }
             clients.Clear();
         }
     }
@@ -96,9 +94,7 @@ public class GameServer
             while ((line = reader.ReadLine()) != null)
             {
                 if (line.Trim().Length > 0)
-                {
                     writer.WriteLine(Handle(line));
-                }
             }
         }
         catch (Exception)
@@ -106,6 +102,10 @@ public class GameServer
             // The client went away or the server stopped.
         }
         client.Close();
+        lock (clients)
+        {
+            clients.Remove(client);
+        }
     }
 
     /// <summary>Answers one request line with one reply line.</summary>
@@ -160,9 +160,7 @@ public class GameServer
         foreach (string key in State.Keys)
         {
             if (Array.IndexOf(ServerOnlyKeys, key) < 0)
-            {
                 user[key] = State[key];
-            }
         }
         reply["serverTime"] = N(Now);
         reply["user"] = user;
@@ -178,29 +176,21 @@ public class GameServer
             foreach (JsonData t in Items(daily, "taskInfo"))
             {
                 if (Num(Field(t, "hasRecv")) != 1)
-                {
                     return 3;
-                }
             }
         }
         else
         {
             task = Find(Items(daily, "taskInfo"), "id", id);
             if (task == null)
-            {
                 return 5;
-            }
         }
         if (Num(Field(task, "hasRecv")) == 1)
-        {
             return 2;
-        }
         // The client claims only a finished task, and reports progress through nothing else.
         task["hasRecv"] = 1;
         if (id != 0)
-        {
             task["curValue"] = N(Math.Max(Num(Field(task, "curValue")), Num(Field(task, "targetValue"))));
-        }
         Grant(Field(task, "rewardInfo"), 1);
         return Totals(reply);
     }
@@ -211,13 +201,9 @@ public class GameServer
         {
             bool sameType = Num(a["accountType"]) == accountType;
             if (sameType && Str(a["account"]) == account)
-            {
                 return Str(a["uid"]) == uid ? 0 : 1050;
-            }
             if (sameType && Str(a["uid"]) == uid)
-            {
                 return 1051;
-            }
         }
         JsonData entry = new JsonData();
         entry["account"] = account;
@@ -233,9 +219,7 @@ public class GameServer
         foreach (JsonData a in Items(State, "accounts"))
         {
             if (Str(a["account"]) == account && Num(a["accountType"]) == accountType)
-            {
                 reply["uid"] = Str(a["uid"]);
-            }
         }
         return 0;
     }
@@ -286,22 +270,14 @@ public class GameServer
             List(State, "techInfo").Add(tech);
         }
         if (Num(tech["levelUpEndTime"]) > 0)
-        {
             return 3;
-        }
         JsonData config = TechConfig(id, (int)Num(tech["level"]) + 1);
         if (config == null)
-        {
             return 5;
-        }
         if (Num(Field(State, "level")) < Num(Field(config, "unlockLevel")))
-        {
             return 3;
-        }
         if (!Grant(Field(config, "cost"), -1))
-        {
             return 4;
-        }
         tech["levelUpEndTime"] = N(Now + Num(Field(config, "costTime")));
         reply["techInfo"] = tech;
         return Totals(reply);
@@ -311,17 +287,13 @@ public class GameServer
     {
         JsonData tech = Find(Items(State, "techInfo"), "id", id);
         if (tech == null || Num(tech["levelUpEndTime"]) <= 0)
-        {
             return 3;
-        }
         JsonData unit = Field(Config("GlobalConfig"), "technologySpeedUpMoneyCostUnit");
         double secsPerDiamond = unit == null ? 1 : unit.IsDouble ? (double)unit : Num(unit);
         long remain = Math.Max(0, Num(tech["levelUpEndTime"]) - Now);
         long cost = (long)Math.Ceiling(remain / Math.Max(secsPerDiamond, 0.001));
         if (Num(Field(State, "diamond")) < cost)
-        {
             return 4;
-        }
         State["diamond"] = N(Num(State["diamond"]) - cost);
         tech["level"] = (int)Num(tech["level"]) + 1;
         tech["levelUpEndTime"] = 0;
@@ -333,9 +305,7 @@ public class GameServer
     {
         JsonData players = Field(State, "players");
         if (players == null || !players.ContainsKey(uid))
-        {
             return 5;
-        }
         SettleResearch(players[uid]);
         reply["user"] = players[uid];
         return 0;
@@ -346,14 +316,10 @@ public class GameServer
         int size = (int)Num(Field(State, "warehouseSize"));
         JsonData global = Config("GlobalConfig");
         if (global.ContainsKey("warehouseMaxCapacity") && size >= Num(global["warehouseMaxCapacity"]))
-        {
             return 3;
-        }
         long cost = WarehousePlusCost(size);
         if (Num(Field(State, "diamond")) < cost)
-        {
             return 4;
-        }
         State["diamond"] = N(Num(State["diamond"]) - cost);
         State["warehouseSize"] = size + 1;
         reply["warehouseSize"] = size + 1;
@@ -368,14 +334,10 @@ public class GameServer
         foreach (JsonData b in list)
         {
             if (Num(b["uid"]) != uid)
-            {
                 kept.Add(b);
-            }
         }
         if (kept.Count == list.Count)
-        {
             return 5;
-        }
         State["warehouse"] = kept;
         reply["uid"] = uid;
         return 0;
@@ -405,20 +367,14 @@ public class GameServer
         {
             string key = CurrencyKey((int)Num(items[i]["type"]));
             if (key == null)
-            {
                 continue;
-            }
             long value = Num(Field(State, key)) + sign * Num(items[i]["num"]);
             if (value < 0)
-            {
                 return false;
-            }
             changes.Add(new KeyValuePair<string, long>(key, value));
         }
         foreach (KeyValuePair<string, long> c in changes)
-        {
             State[c.Key] = N(c.Value);
-        }
         return true;
     }
 
@@ -449,16 +405,12 @@ public class GameServer
         foreach (string key in root.IsObject ? root.Keys : new List<string>())
         {
             if (root[key].IsArray)
-            {
                 list = root[key];
-            }
         }
         foreach (JsonData c in Items(list))
         {
             if (Num(Field(c, "id")) == id && Num(Field(c, "level")) == level)
-            {
                 return c;
-            }
         }
         return null;
     }
@@ -474,9 +426,7 @@ public class GameServer
     {
         JsonData players = Field(State, "players");
         foreach (string uid in players != null && players.IsObject ? players.Keys : new List<string>())
-        {
             yield return players[uid];
-        }
     }
 
     /// <summary>Reads Resources/Config/{name}.json beside the binary; an empty object when absent.</summary>
@@ -509,9 +459,7 @@ public class GameServer
     static IEnumerable<JsonData> Items(JsonData list)
     {
         for (int i = 0; list != null && list.IsArray && i < list.Count; i++)
-        {
             yield return list[i];
-        }
     }
 
     static JsonData Find(IEnumerable<JsonData> items, string key, long value)
@@ -519,9 +467,7 @@ public class GameServer
         foreach (JsonData item in items)
         {
             if (Num(Field(item, key)) == value)
-            {
                 return item;
-            }
         }
         return null;
     }
