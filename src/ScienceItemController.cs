@@ -124,7 +124,7 @@ public class ScienceItemController : MonoBehaviour {
 
    public void OnSpeedUp(GameObject go)
    {
-   	    int diamond = Mathf.CeilToInt(cdTime * 1f / techSpeedUpCostUnit);
+   	    int diamond = Mathf.FloorToInt(cdTime * 1f / techSpeedUpCostUnit);
 		if (!KnapsackManager.GetInstance ().IsItemEnough (new KnapsackItem (KnapsackType.Diamond, diamond), true, (g) => {
            TechnologyManager.GetInstance().OnSpeedScience((int)_Config.id, OnSpeedSuess);
         })) {

@@ -94,6 +94,24 @@ public class ScienceTests
         }
     }
 
+    [Fact]
+    public void SpeedUpWithTooFewDiamondsSendsNothing()
+    {
+        using (TestGame game = TestGame.Start(d => { d["diamond"] = 1; d["techInfo"][0]["levelUpEndTime"] = 0; }))
+        {
+            ScienceItemController tile = Spawn<ScienceItemController>("GuiPrefab/ScienceItem");
+            tile.Refrash(TechnologyManager.GetInstance().GetCurTechConfig(ScienceType.pharmacy));
+            TechnologyManager.GetInstance().OnUpScience((int)ScienceType.pharmacy);
+            Engine.Step(3);
+            // About 117 s left: the price is 2 diamonds; the player has 1.
+            Ui.Click(tile.gameObject);
+            Ui.Click(Ui.Under<ConfirmDlg>().confirmBtn);
+            Engine.Step(1);
+            Assert.DoesNotContain(game.Server.Requests, r => (int)r["cmd"] == 22402);
+            Assert.Equal(1, TechnologyManager.GetInstance().mTechInfo.configDic[ScienceType.pharmacy].level);
+        }
+    }
+
     // Pharmacy's level-up in the profile ends far in the future.
     const long game0End = 4000000000;
 
