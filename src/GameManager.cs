@@ -40,6 +40,8 @@ public class GameManager : MonoBehaviour
 
     void Start()
     {
+        // The first scene holds the UI root with the main UI.
+        UIManager.GetInstance().GetUIAnchor();
         LoadPlayer();
     }
 

@@ -8,7 +8,6 @@ public class TaskAnimTests
     {
         using (TestGame game = TestGame.Start())
         {
-            GameObject main = Object.Instantiate(Resources.Load("GuiPrefab/MainUI")) as GameObject;
             BoxCollider taskBt = MainUIController.instance.taskBtCompelete.GetComponent<BoxCollider>();
             taskBt.enabled = false;
             int step = GuideManager.GetInstance().GetStep();

@@ -22,10 +22,10 @@ public class WarehouseTests
             BuildWarehouseController panel = BuildWarehouseController.Create();
             BuildWarehouseItemController[] slots = Slots(panel);
             Assert.Equal(5, slots.Length);
-            Assert.Equal("Fire", slots[0].nameLabel.text);
+            Assert.Equal("Gold Tree", slots[0].nameLabel.text);
             Assert.Equal("2", slots[0].itemNum.text);
-            Assert.Equal("16001", slots[0].itemImage.spriteName);
-            Assert.Equal("Mess", slots[1].nameLabel.text);
+            Assert.Equal("14201", slots[0].itemImage.spriteName);
+            Assert.Equal("Eraser Tree", slots[1].nameLabel.text);
             Assert.Equal("", slots[1].itemNum.text);
             Assert.False(slots[2].itemObj.activeSelf || slots[2].plusObj.activeSelf);
             Assert.False(slots[3].itemObj.activeSelf || slots[3].plusObj.activeSelf);
