@@ -3,7 +3,7 @@
 // commands, one a line, from the script file argument or standard input, echoing each:
 //   wait S | call Type.Member[.Member...] [args] | call @path:Component.Method [args] | spawn resourcePath [parentPath]
 //   click path | show [path]
-// Arguments: numbers, true/false, null, enum names, "text", (x,y[,z]), {..}/[..] JSON, @path, @path:Type, $.
+// Arguments: numbers, true/false, null, enum names (also an object made from one), "text", (x,y[,z]), {..}/[..] JSON, @path, @path:Type, $.
 // A path part "Name[k]" picks the k-th (from 0) of same-named siblings, as show and spawn print them.
 using System;
 using System.Collections;
@@ -252,6 +252,18 @@ public static class Program
         if (want.IsEnum && Enum.IsDefined(want, tok))
         {
             value = Enum.Parse(want, tok);
+            return true;
+        }
+        // An enum name also makes an object built from that enum alone (a BehaviorMessageData from its type).
+        foreach (ConstructorInfo ctor in want.GetConstructors())
+        {
+            ParameterInfo[] ps = ctor.GetParameters();
+            if (ps.Length == 0 || !ps[0].ParameterType.IsEnum || !Enum.IsDefined(ps[0].ParameterType, tok)
+                || ps.Skip(1).Any(p => !p.IsDefined(typeof(ParamArrayAttribute), false)))
+                continue;
+            object[] values = ps.Select(p => p.ParameterType.IsArray ? (object)Array.CreateInstance(p.ParameterType.GetElementType(), 0) : null).ToArray();
+            values[0] = Enum.Parse(ps[0].ParameterType, tok);
+            value = ctor.Invoke(values);
             return true;
         }
         return want == typeof(string) && Fit(tok, want, out value);

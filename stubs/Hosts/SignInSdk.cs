@@ -3,7 +3,6 @@
 // (the "MobileSDKCallback" object) on a later frame, as the native layer does.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 public class SignInSdk : MobileSDKInterface
@@ -50,17 +49,16 @@ public class SignInSdk : MobileSDKInterface
         }
         else if (sdkType == (int)SdkType.FacebookShare)
         {
+            // The game has no receiver for a share's answer: it is only recorded.
             Shared.Add(content);
-            Answer("OnShare", "{\"success\": true}");
         }
         else if (sdkType == (int)SdkType.InviteFBFriends)
         {
             Invited.Add(content);
-            Answer("OnInvite", "{\"success\": true}");
         }
     }
 
-    /// <summary>Sends the answer to the receiver on a later frame, if the receiver has that method.</summary>
+    /// <summary>Sends the answer to the receiver on a later frame.</summary>
     void Answer(string method, string json)
     {
         if (answers == null)
@@ -99,7 +97,6 @@ public class SdkAnswers : MonoBehaviour
 {
     public List<KeyValuePair<string, string>> pending = new List<KeyValuePair<string, string>>();
     List<KeyValuePair<string, string>> due = new List<KeyValuePair<string, string>>();
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
     void Update()
     {
@@ -109,14 +106,7 @@ public class SdkAnswers : MonoBehaviour
         GameObject receiver = GameObject.Find("MobileSDKCallback");
         foreach (KeyValuePair<string, string> answer in now)
         {
-            if (receiver != null && typeof(MobileSDKCallback).GetMethod(answer.Key, Any) != null)
-            {
-                receiver.SendMessage(answer.Key, answer.Value);
-            }
-            else
-            {
-                Debug.Log("SignInSdk: no receiver for " + answer.Key);
-            }
+            receiver.SendMessage(answer.Key, answer.Value);
         }
     }
 }
