@@ -21,8 +21,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return go.GetComponent<T>(); }
 
-        public Component GetComponent(Type type) { return go.GetComponent(type); }
-
         public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
@@ -85,8 +83,6 @@ namespace UnityEngine
                 else if (!value) Deactivate(false);
             }
         }
-
-        public bool isActiveAndEnabled { get { return enabledCalled; } }
 
         internal override bool EnabledSelf { get { return m_Enabled; } }
     }

@@ -18,8 +18,6 @@ namespace Holoville.HOTween.Core
 
         /// <summary>Tweens play from creation (HOTween's autoplay), so nothing is left to start.</summary>
         public void Play() { }
-
-        public void Kill() { killed = true; }
     }
 }
 

@@ -21,9 +21,6 @@ namespace UnityEngine
 
     public class UnityException : Exception
     {
-        public UnityException() { }
-
-        public UnityException(string message) : base(message) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -12,14 +12,11 @@ public abstract class UIRect : MonoBehaviour
 public class UIWidget : UIRect
 {
     [SerializeField] protected Color mColor = Color.white;
-    [SerializeField] protected int mWidth = 100;
     [SerializeField] protected int mHeight = 100;
 
     public Color color { get { return mColor; } set { mColor = value; } }
 
     public override float alpha { get { return mColor.a; } set { mColor.a = value; } }
-
-    public int width { get { return mWidth; } set { mWidth = Mathf.Max(2, value); } }
 
     public int height { get { return mHeight; } set { mHeight = Mathf.Max(2, value); } }
 

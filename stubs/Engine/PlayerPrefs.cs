@@ -44,8 +44,6 @@ namespace UnityEngine
 
         public static void SetInt(string key, int value) { Set(key, value); }
 
-        public static void DeleteAll() { Values.Clear(); Save(); }
-
         static void Set(string key, object value) { Values[key] = value; Save(); }
 
         /// <summary>Writes the values to filePath (every change is written at once as well).</summary>
