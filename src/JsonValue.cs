@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using LitJson;
 
 /// <summary>
@@ -77,20 +76,6 @@ public class JsonValue
         return data.IsString && long.TryParse((string)data, out value) ? value : 0;
     }
 
-    public float GetFloat()
-    {
-        if (data != null && data.IsDouble)
-        {
-            return (float)(double)data;
-        }
-        double value;
-        if (data != null && data.IsString && double.TryParse((string)data, NumberStyles.Float, CultureInfo.InvariantCulture, out value))
-        {
-            return (float)value;
-        }
-        return GetLong();
-    }
-
     public string GetString()
     {
         if (data == null)
@@ -102,15 +87,6 @@ public class JsonValue
             return (string)data;
         }
         return data.ToJson();
-    }
-
-    public bool GetBool()
-    {
-        if (data != null && data.IsBoolean)
-        {
-            return (bool)data;
-        }
-        return GetLong() != 0;
     }
 
     public int GetLength()
@@ -144,16 +120,6 @@ public class JsonValue
     }
 
     public void Add(string key, long value)
-    {
-        Set(key, new JsonData(value));
-    }
-
-    public void Add(string key, float value)
-    {
-        Set(key, new JsonData((double)value));
-    }
-
-    public void Add(string key, bool value)
     {
         Set(key, new JsonData(value));
     }

@@ -20,9 +20,4 @@ public class RewardInfo
         KnapsackItem item = items.Find(i => i.type == type);
         return item ?? new KnapsackItem(type, 0);
     }
-
-    public List<KnapsackItem> GetItems()
-    {
-        return items;
-    }
 }
