@@ -107,7 +107,7 @@ public class BuildingManager
     {
         SocketNetCommand command = new SocketNetCommand(NetProtocol.PLUS_BUILDING_WAREHOUSE, delegate(JsonValue json)
         {
-            warehouseSize = json.HasKey("warehouseSize") ? json.Get("warehouseSize").GetInt() : warehouseSize + 1;
+            warehouseSize = json.Get("warehouseSize").GetInt();
             KnapsackManager.GetInstance().ProcessCurrency(json);
             if (onDone != null)
             {

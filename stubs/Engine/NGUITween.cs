@@ -117,11 +117,6 @@ public class TweenAlpha : UITweener
         TweenAlpha comp = Begin<TweenAlpha>(go, duration);
         comp.from = comp.value;
         comp.to = alpha;
-        if (duration <= 0)
-        {
-            comp.Sample(1, true);
-            comp.enabled = false;
-        }
         return comp;
     }
 }
@@ -140,11 +135,6 @@ public class TweenScale : UITweener
         TweenScale comp = Begin<TweenScale>(go, duration);
         comp.from = comp.value;
         comp.to = scale;
-        if (duration <= 0)
-        {
-            comp.Sample(1, true);
-            comp.enabled = false;
-        }
         return comp;
     }
 }

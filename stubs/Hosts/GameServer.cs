@@ -288,10 +288,9 @@ public class GameServer
         JsonData tech = Find(Items(State, "techInfo"), "id", id);
         if (tech == null || Num(tech["levelUpEndTime"]) <= 0)
             return 3;
-        JsonData unit = Field(Config("GlobalConfig"), "technologySpeedUpMoneyCostUnit");
-        double secsPerDiamond = unit == null ? 1 : unit.IsDouble ? (double)unit : Num(unit);
+        long secsPerDiamond = Num(Field(Config("GlobalConfig"), "technologySpeedUpMoneyCostUnit"));
         long remain = Math.Max(0, Num(tech["levelUpEndTime"]) - Now);
-        long cost = (long)Math.Ceiling(remain / Math.Max(secsPerDiamond, 0.001));
+        long cost = (long)Math.Ceiling(remain / (double)secsPerDiamond);
         if (Num(Field(State, "diamond")) < cost)
             return 4;
         State["diamond"] = N(Num(State["diamond"]) - cost);
@@ -314,8 +313,7 @@ public class GameServer
     int PlusWarehouse(JsonData reply)
     {
         int size = (int)Num(Field(State, "warehouseSize"));
-        JsonData global = Config("GlobalConfig");
-        if (global.ContainsKey("warehouseMaxCapacity") && size >= Num(global["warehouseMaxCapacity"]))
+        if (size >= Num(Field(Config("GlobalConfig"), "warehouseMaxCapacity")))
             return 3;
         long cost = WarehousePlusCost(size);
         if (Num(Field(State, "diamond")) < cost)
@@ -400,14 +398,7 @@ public class GameServer
     /// <summary>The research config's entry for a field and level, null when there is none.</summary>
     JsonData TechConfig(int id, int level)
     {
-        JsonData root = Config("TechnologyConfig");
-        JsonData list = root.IsArray ? root : null;
-        foreach (string key in root.IsObject ? root.Keys : new List<string>())
-        {
-            if (root[key].IsArray)
-                list = root[key];
-        }
-        foreach (JsonData c in Items(list))
+        foreach (JsonData c in Items(Config("TechnologyConfig")))
         {
             if (Num(Field(c, "id")) == id && Num(Field(c, "level")) == level)
                 return c;
@@ -419,7 +410,7 @@ public class GameServer
     static long WarehousePlusCost(int size)
     {
         JsonData cost = Field(Config("BuildingConfig"), "warehousePlusCost");
-        return cost == null || !cost.IsArray || cost.Count == 0 ? 0 : Num(cost[Math.Min(size, cost.Count - 1)]);
+        return Num(cost[Math.Min(size, cost.Count - 1)]);
     }
 
     IEnumerable<JsonData> Players()
@@ -429,11 +420,10 @@ public class GameServer
             yield return players[uid];
     }
 
-    /// <summary>Reads Resources/Config/{name}.json beside the binary; an empty object when absent.</summary>
+    /// <summary>Reads Resources/Config/{name}.json beside the binary.</summary>
     static JsonData Config(string name)
     {
-        string path = Path.Combine(AppContext.BaseDirectory, "Resources", "Config", name + ".json");
-        return File.Exists(path) ? JsonMapper.ToObject(File.ReadAllText(path)) : JsonMapper.ToObject("{}");
+        return JsonMapper.ToObject(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "Config", name + ".json")));
     }
 
     static JsonData Field(JsonData obj, string key)
