@@ -15,7 +15,7 @@ public class ActivityPictureController : MonoBehaviour {
             case 1012:
             case 1013:
                 // Multiplier shown as a bonus: 1.25 becomes +25.
-                value = (int) ((ActivityManager.GetInstance().GetEffect((ActivityEffectType)eventId).effectValue - 1) * 100);
+                value = Mathf.RoundToInt((ActivityManager.GetInstance().GetEffect((ActivityEffectType)eventId).effectValue - 1) * 100);
                 break;
             case 1011:
                 // Reduction shown as a percent: 0.8 becomes 20, shown without a plus sign. Decimal

@@ -116,6 +116,13 @@ public class DailyItemController : MonoBehaviour
     }
 
     Coroutine timeCor;
+
+    void OnDisable()
+    {
+        // Deactivation stops the countdown, so the next refresh starts it again.
+        timeCor = null;
+    }
+
     IEnumerator RefreshTime()
     {
         while (true)
@@ -215,6 +222,7 @@ public class DailyItemController : MonoBehaviour
         {
             animIsPlaying = false;
             expScale.enabled = false;
+            transform.localScale = Vector3.one;
             mExpSprite.transform.localScale = Vector3.one;
             mCoinSprite.transform.localScale = Vector3.one;
         }

@@ -161,6 +161,8 @@ public class ScienceItemController : MonoBehaviour {
    void OnStartUpgrade()
    {
        blueCover.gameObject.SetActive(true);
+       // One countdown at a time: an earlier one would keep its old end time.
+       StopAllCoroutines();
        StartCoroutine( ClipPanel());
    }
 

@@ -13,7 +13,7 @@ public class TaskAnim : MonoBehaviour
 
     /// <summary>
     /// Sequence: move from x 169 to 640 in 1 s, fade ImgAnim out in 1 s, fade the icon in over 0.5
-    /// s, then bounce it from y 87 to 14 over 1 s.
+    /// s, then bounce it from y 87 to 14 over 1 s; endFun runs after the drop.
     /// </summary>
     public void PlayForward(SystemDelegate.VoidDelegate endFun = null)
     {
@@ -22,7 +22,7 @@ public class TaskAnim : MonoBehaviour
         ImgAnim.SetActive(true);
         TweenAlpha.Begin(ImgAnim, 0.1f, 1f).PlayForward();
         ImgAnim.transform.localPosition = new Vector3(-154f, 46f, 0f);
-        ImgAnim.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+        ImgAnim.transform.localRotation = Quaternion.identity;
         // The delay is reset because PlayReverse leaves it at 0.5.
         gameObject.GetComponent<TweenAlpha>().delay = 0f;
         gameObject.GetComponent<TweenAlpha>().PlayForward();
@@ -50,6 +50,10 @@ public class TaskAnim : MonoBehaviour
                                 {
                                     GuideManager.GetInstance()._NextStep();
                                     MainUIController.instance.taskBtCompelete.GetComponent<BoxCollider>().enabled = true;
+                                }
+                                if (endFun != null)
+                                {
+                                    endFun();
                                 }
                             }
                         ))).Play();
@@ -96,8 +100,8 @@ public class TaskAnim : MonoBehaviour
     }
 
     /// <summary>
-    /// Same sequence as PlayForward, but the banner moves from x -790 to 0 at y -339.1, and endFun
-    /// runs after the drop instead of the guide step.
+    /// Same sequence as PlayForward, but the banner moves from x -790 to 0 at y -339.1, and the drop
+    /// takes no guide step.
     /// </summary>
     public void Play(SystemDelegate.VoidDelegate endFun = null)
     {
@@ -106,7 +110,7 @@ public class TaskAnim : MonoBehaviour
         ImgAnim.SetActive(true);
         TweenAlpha.Begin(ImgAnim, 0.1f, 1f).PlayForward();
         ImgAnim.transform.localPosition = new Vector3(-154f, 46f, 0f);
-        ImgAnim.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+        ImgAnim.transform.localRotation = Quaternion.identity;
         gameObject.GetComponent<TweenAlpha>().delay = 0f;
         gameObject.GetComponent<TweenAlpha>().PlayForward();
 

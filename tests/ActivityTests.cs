@@ -54,6 +54,13 @@ public class ActivityTests
             Assert.Equal("Medicine Week", panel.mTitle.text);
             Assert.Equal("Page-blue", icons[0].spriteName);
 
+            // A bonus of 1.3 is stored just below it and still shows as 30%.
+            ActivityEffectInfo medicine = ActivityManager.GetInstance().GetEffect(ActivityEffectType.MedicineIncrease);
+            medicine.effectValue = 1.3f;
+            panel.mLeftTex.Refresh(ActivityManager.GetInstance().GetConfigDic()[1008]);
+            medicine.effectValue = 1.2f;
+            Assert.Equal("+30%", Label("LeftTex/Offset/1008_en"));
+
             Ui.Click(Panel + "CloseBtn");
             Engine.Frame();
             Assert.Null(Ui.Find("Panel_Activity(Clone)"));

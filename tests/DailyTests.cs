@@ -77,8 +77,12 @@ public class DailyTests
             Assert.Equal("500/500", progress.text);
             Assert.False(Ui.Find(Tile + "Money/Done") != null);
 
+            // The complete tile pulses; the claim stops it at its own size.
+            Engine.Step(0.5f);
+            Assert.True(Ui.Find(Tile + "Money").transform.localScale.x > 1.01f);
             Ui.Click(Tile + "Money");
             Engine.Step(0.5f);
+            Assert.Equal(1f, Ui.Find(Tile + "Money").transform.localScale.x, 3);
             TaskInfo money = DailyManager.GetDailyTaskInfo().mTaskInfos[DailyType.money];
             Assert.True(money.mHasRecv);
             Assert.Equal(1, (int)game.Server.State["dailyTaskInfo"]["taskInfo"][0]["hasRecv"]);
@@ -102,6 +106,21 @@ public class DailyTests
             Ui.Click(dlg.confirmBtn);
             Engine.Frame();
             Assert.Null(Ui.Under<ConfirmDlg>());
+
+            // Hidden and shown again, the countdown runs on after the next refresh.
+            UILabel refresh = Ui.Find(Tile + "Total/RefreshTime").GetComponent<UILabel>();
+            panel.gameObject.SetActive(false);
+            panel.gameObject.SetActive(true);
+            string shown = refresh.text;
+            EventNotificationCenter.GetInstance().Broadcast<int>("cure_income", 1);
+            Engine.Step(1.1f);
+            Assert.NotEqual(shown, refresh.text);
+
+            // A closed panel no longer hears the new day.
+            Object.Destroy(panel.gameObject);
+            Engine.Frame();
+            EventNotificationCenter.GetInstance().Broadcast("new_day");
+            Assert.Null(Ui.Under<WeakTip>());
         }
     }
 

@@ -72,6 +72,36 @@ public class ScienceTests
     }
 
     [Fact]
+    public void AnUpgradeRightAfterASpeedUpCountsDownOnlyTheNewLevel()
+    {
+        using (TestGame game = TestGame.Start())
+        {
+            ScienceItemController tile = Spawn<ScienceItemController>("GuiPrefab/ScienceItem");
+            tile.Refrash(TechnologyManager.GetInstance().GetCurTechConfig(ScienceType.pharmacy));
+            TechnologyManager.GetInstance().OnUpScience((int)ScienceType.pharmacy);
+            Engine.Step(1.5f);
+            Ui.Click(tile.gameObject);
+            Ui.Click(Ui.Under<ConfirmDlg>().confirmBtn);
+            for (int i = 0; i < 5; i++)
+            {
+                Engine.Frame(0.01f);
+            }
+            Ui.Click(tile.gameObject);
+            Ui.Click(Upgrade + "Upgrade/UpgradeBtn");
+            for (int i = 0; i < 5; i++)
+            {
+                Engine.Frame(0.01f);
+            }
+            // Level 3 takes 600 s; the sped-up level's countdown must not come back.
+            for (int i = 0; i < 20; i++)
+            {
+                Engine.Step(0.1f);
+                Assert.Matches("^(10:00|09:5)", tile.cdTimeLab.text);
+            }
+        }
+    }
+
+    [Fact]
     public void UpgradeClickRefusesBelowTheUnlockLevelAndWhileResearchRuns()
     {
         using (TestGame game = TestGame.Start(d => d["techInfo"][0]["levelUpEndTime"] = game0End))

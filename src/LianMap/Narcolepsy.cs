@@ -75,9 +75,14 @@ namespace LianMap
 
         public void Awaken(GameObject noUse)
         {
+            // Taps while the wake effect shows are ignored, so one wake is sent.
+            if (awakeObj.activeSelf)
+            {
+                return;
+            }
             awakeObj.SetActive(true);
             awakeAnim.ChangeState(Anim2DState.Action);
-            // The wake animation plays for 0.8 s. Each tap starts its own timer.
+            // The wake animation plays for 0.8 s.
             StartCoroutine(_DelayHideAwakeAnim());
         }
 
