@@ -294,7 +294,7 @@ public class DailyItemController : MonoBehaviour
             return;
         }
         NetEvening = true;
-        SocketNetCommand command = new SocketNetCommand(21302, OnRevcSuccess, Fail);
+        SocketNetCommand command = new SocketNetCommand(NetProtocol.ON_DAILY_RECV, OnRevcSuccess, Fail);
         // The task type's integer value tells the server which reward to grant. The total tile
         // sends its own value too.
         command.AddField("id", (int)mType);

@@ -104,7 +104,7 @@ public class GameCenterManager
         // The flag is cleared before sending, so IsBindAccount reports false for the rest of this
         // request whether it succeeds or fails.
         SetDoBind(false);
-        SocketNetCommand bindAccountCommand = new SocketNetCommand(451, BindSuccess, BindFail);
+        SocketNetCommand bindAccountCommand = new SocketNetCommand(NetProtocol.ON_THIRD_ACCOUNT_BINDING, BindSuccess, BindFail);
         bindAccountCommand.SetHost(SocketManager.GetInstance().GetSLBIPAddress());
         bindAccountCommand.SetPort(SocketManager.GetInstance().GetSLBPort());
         bindAccountCommand.SetNoBlock();

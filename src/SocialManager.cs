@@ -147,7 +147,7 @@ public class SocialManager : BaseManager, IBaseManager
 		{
 			// Asks which game uid, if any, is already linked to this network id; the reply decides
 			// between binding, reusing or switching.
-			SocketNetCommand socketNetCommand = new SocketNetCommand(0x1C7, delegate(JsonValue js)
+			SocketNetCommand socketNetCommand = new SocketNetCommand(NetProtocol.ON_GET_UID_BY_ACCOUNTTYPE, delegate(JsonValue js)
 			{
 				this.QuerySuccess(js, thirdId);
 			}, new SystemDelegate.NetDelegate(this.QueryFail));
@@ -236,7 +236,7 @@ public class SocialManager : BaseManager, IBaseManager
 
 	private void SendBindCommand(string thirdId)
 	{
-		SocketNetCommand socketNetCommand = new SocketNetCommand(0x1C3, delegate(JsonValue js)
+		SocketNetCommand socketNetCommand = new SocketNetCommand(NetProtocol.ON_THIRD_ACCOUNT_BINDING, delegate(JsonValue js)
 		{
 			this.BindSuccess(js, thirdId);
 		}, new SystemDelegate.NetDelegate(this.BindFail));
@@ -281,7 +281,7 @@ public class SocialManager : BaseManager, IBaseManager
 	public void SetSocialId(string socialId)
 	{
 		// Sent on the normal connection with no fail handler, so a failure is not reported here.
-		SocketNetCommand socketNetCommand = new SocketNetCommand(25400, new SystemDelegate.NetDelegate(this.SetSocialIdSuccess), null);
+		SocketNetCommand socketNetCommand = new SocketNetCommand(NetProtocol.ON_SET_FACEBOOK_ID, new SystemDelegate.NetDelegate(this.SetSocialIdSuccess), null);
 		socketNetCommand.AddField("facebookId", socialId);
 		SocketManager.GetInstance().Send(socketNetCommand);
 	}
@@ -295,7 +295,7 @@ public class SocialManager : BaseManager, IBaseManager
 	{
 		// Skips reloads within 300 time units of the last one; the time is recorded even when the
 		// SDK type makes no request.
-		if (!isImmediateLoad && GameManager.GetInstance().GetCurrentTime() - this.loadFriendTime <= 300L)
+		if (!isImmediateLoad && GameManager.GetInstance().GetCurrentTime() - this.loadFriendTime <= LOAD_FRIENDS_CACHE_TIME)
 		{
 			return;
 		}
@@ -331,7 +331,7 @@ public class SocialManager : BaseManager, IBaseManager
 	private void ExchangeData()
 	{
 		JsonValue jsonValue = JsonUtility.CreateJsonByStrList(this.friendThirdIdList);
-		SocketNetCommand socketNetCommand = new SocketNetCommand(25401, new SystemDelegate.NetDelegate(this.ExchangeDataSuccess), null);
+		SocketNetCommand socketNetCommand = new SocketNetCommand(NetProtocol.ON_EXCHANGE_FRIENDIDS, new SystemDelegate.NetDelegate(this.ExchangeDataSuccess), null);
 		// Sent non-blocking and async so the friend refresh does not hold up the UI.
 		socketNetCommand.SetNoBlock();
 		socketNetCommand.AddField("facebookIds", jsonValue);
@@ -355,7 +355,7 @@ public class SocialManager : BaseManager, IBaseManager
 
 	public void GetShareReward()
 	{
-		SocketNetCommand cmd = new SocketNetCommand(25402, delegate(JsonValue json)
+		SocketNetCommand cmd = new SocketNetCommand(NetProtocol.ON_GET_SHARE_REWARD, delegate(JsonValue json)
 		{
 			KnapsackManager.GetInstance().ProcessCurrency(json, true);
 			// ShareCount rises only once the server confirms the reward.

@@ -137,18 +137,18 @@ public class GameServer
     {
         switch (cmd)
         {
-            case 110: return LoadData(reply);
-            case 21302: return DailyReward((int)Num(Field(req, "id")), reply);
-            case 451: return Bind(Str(Field(req, "uid")), Str(Field(req, "account")), (int)Num(Field(req, "accountType")));
-            case 455: return UidByAccount(Str(Field(req, "account")), (int)Num(Field(req, "accountType")), reply);
-            case 25400: State["facebookId"] = Str(Field(req, "facebookId")); return 0;
-            case 25401: return ExchangeFriendIds(Field(req, "facebookIds"), reply);
-            case 25402: return ShareReward(reply);
-            case 22401: return UpScience((int)Num(Field(req, "id")), reply);
-            case 22402: return SpeedScience((int)Num(Field(req, "id")), reply);
-            case 22900: return VisitPlayer(Str(Field(req, "uid")), reply);
-            case 22008: return PlusWarehouse(reply);
-            case 22005: return RecoverBuilding((int)Num(Field(req, "uid")), reply);
+            case NetProtocol.ON_LOAD_DATA: return LoadData(reply);
+            case NetProtocol.ON_DAILY_RECV: return DailyReward((int)Num(Field(req, "id")), reply);
+            case NetProtocol.ON_THIRD_ACCOUNT_BINDING: return Bind(Str(Field(req, "uid")), Str(Field(req, "account")), (int)Num(Field(req, "accountType")));
+            case NetProtocol.ON_GET_UID_BY_ACCOUNTTYPE: return UidByAccount(Str(Field(req, "account")), (int)Num(Field(req, "accountType")), reply);
+            case NetProtocol.ON_SET_FACEBOOK_ID: State["facebookId"] = Str(Field(req, "facebookId")); return 0;
+            case NetProtocol.ON_EXCHANGE_FRIENDIDS: return ExchangeFriendIds(Field(req, "facebookIds"), reply);
+            case NetProtocol.ON_GET_SHARE_REWARD: return ShareReward(reply);
+            case NetProtocol.UP_SCIENCE: return UpScience((int)Num(Field(req, "id")), reply);
+            case NetProtocol.SPEED_SCIENCE: return SpeedScience((int)Num(Field(req, "id")), reply);
+            case NetProtocol.ON_RANKING_PALYER: return VisitPlayer(Str(Field(req, "uid")), reply);
+            case NetProtocol.PLUS_BUILDING_WAREHOUSE: return PlusWarehouse(reply);
+            case NetProtocol.RECOVER_BUILDING: return RecoverBuilding((int)Num(Field(req, "uid")), reply);
             default: return 1;
         }
     }
@@ -380,9 +380,9 @@ public class GameServer
     {
         switch (type)
         {
-            case 101: return "coin";
-            case 102: return "diamond";
-            case 100003: return "exp";
+            case (int)KnapsackType.Coin: return "coin";
+            case (int)KnapsackType.Diamond: return "diamond";
+            case (int)KnapsackType.Exp: return "exp";
             default: return null;
         }
     }
