@@ -11,13 +11,13 @@ public class ActivityPictureController : MonoBehaviour {
         int eventId = info.eventId;
         int value;
         switch(eventId) {
-            case 1008:
-            case 1012:
-            case 1013:
+            case (int)ActivityEffectType.MedicineIncrease:
+            case (int)ActivityEffectType.ExpIncrease:
+            case (int)ActivityEffectType.VisitorIncrease:
                 // Multiplier shown as a bonus: 1.25 becomes +25.
                 value = Mathf.RoundToInt((ActivityManager.GetInstance().GetEffect((ActivityEffectType)eventId).effectValue - 1) * 100);
                 break;
-            case 1011:
+            case (int)ActivityEffectType.BuildCostReduce:
                 // Reduction shown as a percent: 0.8 becomes 20, shown without a plus sign. Decimal
                 // keeps 1 - 0.8 from truncating to 19.
                 decimal decValue = (decimal)(1 - ActivityManager.GetInstance().GetEffect((ActivityEffectType)eventId).effectValue);
@@ -44,11 +44,11 @@ public class ActivityPictureController : MonoBehaviour {
 
         UILabel lab = tran.GetComponent<UILabel>();
         if (value != -1) {
-            lab.text = (eventId == 1011 ? string.Empty : "+") + value + "%";
+            lab.text = (eventId == (int)ActivityEffectType.BuildCostReduce ? string.Empty : "+") + value + "%";
             tran.GetChild(0).GetComponent<UILabel>().text = LanguageManager.GetInstance().GetText("activity_sec_name_" + eventId);
         }
         else {
-            if (isEnglish && eventId == 1006) {
+            if (isEnglish && eventId == (int)ActivityEffectType.SpecialPatient) {
                 return;
             }
             lab.text = LanguageManager.GetInstance().GetText("activity_sec_name_" + eventId);

@@ -21,7 +21,7 @@ public class DailyPanelController : MonoBehaviour
         int needLevel = BuildingManager.GetInstance().GetFixBuilding(FixBuildingType.DayLine).openLevel_;
         if (PlayerInfo.GetInstance().GetLevel() < needLevel)
         {
-            WeakTip.CreateTip(string.Format(LanguageManager.GetInstance().GetText("building_level_not_enough"), needLevel, GlobalFormat.GetBuildingName(-9, false)));
+            WeakTip.CreateTip(string.Format(LanguageManager.GetInstance().GetText("building_level_not_enough"), needLevel, GlobalFormat.GetBuildingName((int)FixBuildingType.DayLine, false)));
             return null;
         }
         GameObject dailyPanel = Instantiate(Resources.Load(PREFAB_PATH)) as GameObject;

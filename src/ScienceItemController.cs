@@ -108,7 +108,7 @@ public class ScienceItemController : MonoBehaviour {
            BasicWidgetFactory.GetInstance().CreateConfirmDlg((g) => {
                // The speed-up request is passed as the callback of the diamond check.
                KnapsackManager.GetInstance().IsItemEnough(costItem, true, OnSpeedUp);
-           }, null, string.Format(LanguageManager.GetInstance().GetText("science_speed_tips"), GlobalFormat.GetSplash(diamond.ToString(), GlobalFormat.GetKnapName(102))));
+           }, null, string.Format(LanguageManager.GetInstance().GetText("science_speed_tips"), GlobalFormat.GetSplash(diamond.ToString(), GlobalFormat.GetKnapName((int)KnapsackType.Diamond))));
        }
        else
        {

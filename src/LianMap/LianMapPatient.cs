@@ -504,7 +504,7 @@ namespace LianMap
         {
             // Drops garbage on the patient's cell, under underParent. SetAsFirstSibling puts it
             // first among its siblings, so it renders before them.
-            var obj = LianMapUtility.CreateObj("Building/" + 16000, LianMapObjManager.instance.underParent, gridPos);
+            var obj = LianMapUtility.CreateObj("Building/" + (int)LianMapObjType.Garbage, LianMapObjManager.instance.underParent, gridPos);
             obj.rectTransform.SetAsFirstSibling();
             obj.name = LianMapObjType.Garbage.ToString();
             var newInfo = new GarbageInfo();

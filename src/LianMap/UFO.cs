@@ -16,7 +16,7 @@ namespace LianMap
             var obj = LianMapUtility.CreateObj("Others/UFO", LianMapObjManager.instance.objParent, LianMapDataManager.instance.GetRandomBornPos());
             obj.name = "UFO";
             instance = (UFO)obj;
-            EventNotificationCenter.GetInstance().Broadcast<int>(LianMap.MsgType.show_point_out.ToString(), 13);
+            EventNotificationCenter.GetInstance().Broadcast<int>(LianMap.MsgType.show_point_out.ToString(), (int)PointOutKind.UFO);
         }
 
         public Anim2DController gasAnim;
