@@ -24,7 +24,7 @@ public class BuildWarehouseController : MonoBehaviour
 
     public static BuildWarehouseController Create()
     {
-        GameObject tObj = (GameObject)GameObject.Instantiate(Resources.Load(GUI_PATH)) as GameObject;
+        GameObject tObj = GameObject.Instantiate(Resources.Load(GUI_PATH)) as GameObject;
         NGUIUtility.SetParent(tObj, UIManager.GetInstance().GetUIAnchor());
         BuildWarehouseController ctrl = tObj.GetComponent<BuildWarehouseController>();
         ctrl._Init();

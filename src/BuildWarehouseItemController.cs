@@ -31,7 +31,7 @@ public class BuildWarehouseItemController : MonoBehaviour
     {
         // The template stays inactive; it is switched on only so the clone starts active.
         preItem.SetActive(true);
-        GameObject itemObj = GameObject.Instantiate(preItem) as GameObject;
+        GameObject itemObj = GameObject.Instantiate(preItem);
         NGUIUtility.SetParent(itemObj, parent);
         BuildWarehouseItemController ctrl = itemObj.GetComponent<BuildWarehouseItemController>();
         ctrl._parent = parentCtrl;

@@ -12,8 +12,8 @@ public static class NetProtocol
     /// -1 is the only negative code, which keeps the maintenance state apart from every request
     /// code.
     /// </summary>
-    public const short ON_MAINTAIN = (short)-1;           //现在系统维护的状态----20160525
-    public const short ON_CHEAT = (short)250;           // 作弊请求，只有在Development版本并且打开了m_openCheat才会有效
+    public const short ON_MAINTAIN = -1;           //现在系统维护的状态----20160525
+    public const short ON_CHEAT = 250;           // 作弊请求，只有在Development版本并且打开了m_openCheat才会有效
     public const short ON_CHECKOUT = 41;             //接入校验
     #endregion
 

@@ -12,7 +12,7 @@ public class ScienceInfoController : MonoBehaviour
 
     public static ScienceInfoController Create(TechnologyConfig config)
     {
-        var obj = Instantiate(Resources.Load(OBJ_PATH) as GameObject) as GameObject;
+        var obj = Instantiate(Resources.Load(OBJ_PATH) as GameObject);
         NGUIUtility.SetParent(obj, UIManager.GetInstance().GetUIAnchor());
         var ctlr = obj.GetComponent<ScienceInfoController>();
         ctlr.titleLab.text = GlobalFormat.GetScienceName((int)config.id);

@@ -13,7 +13,7 @@ public class ScienceVisitController : MonoBehaviour
 
     public static ScienceVisitController Create()
     {
-        var obj = Instantiate(Resources.Load(OBJ_PATH) as GameObject) as GameObject;
+        var obj = Instantiate(Resources.Load(OBJ_PATH) as GameObject);
         NGUIUtility.SetParent(obj, UIManager.GetInstance().GetUIAnchor());
         var ctlr = obj.GetComponent<ScienceVisitController>();
         ctlr.Init();
@@ -27,7 +27,7 @@ public class ScienceVisitController : MonoBehaviour
         // Each call appends items without clearing the grid.
         foreach (var id in info.configDic.Keys)
         {
-            var item = Instantiate(itemTemplate, itemGrid.transform) as GameObject;
+            var item = Instantiate(itemTemplate, itemGrid.transform);
             item.SetActive(true);
             var itemCtrl = item.GetComponent<ScienceVisitItem>();
             itemCtrl.Refresh(info.configDic[id]);

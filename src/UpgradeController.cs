@@ -27,7 +27,7 @@ public class UpgradeController : MonoBehaviour
 
     public static UpgradeController Create(TechnologyConfig config)
     {
-        var obj = Instantiate(Resources.Load(OBJ_PATH) as GameObject) as GameObject;
+        var obj = Instantiate(Resources.Load(OBJ_PATH) as GameObject);
         NGUIUtility.SetParent(obj, UIManager.GetInstance().GetUIAnchor());
         var ctlr = obj.GetComponent<UpgradeController>();
         ctlr.Init(config);
@@ -56,7 +56,7 @@ public class UpgradeController : MonoBehaviour
         List<int> diss = TechnologyManager.GetInstance().GetPatientIds(curConfig.id, curConfig.level);
         for (int i = 0, length = diss.Count; i < length; i++)
         {
-            GameObject go = GameObject.Instantiate(template,itemGrid.transform) as GameObject;
+            GameObject go = GameObject.Instantiate(template,itemGrid.transform);
             go.SetActive(true);
             go.GetComponent<ScienceDisaseaItem>().Refresh(diss[i]);
         }
@@ -68,7 +68,7 @@ public class UpgradeController : MonoBehaviour
             timeLab.text = Timer.GetFormatTime(upGradeCfg.costTime,false);
             for (int i= 0, length=upGradeCfg.patientIds.Count;i<length;i++)
             {
-                GameObject go = GameObject.Instantiate(newTemple, newitemGrid.transform) as GameObject;
+                GameObject go = GameObject.Instantiate(newTemple, newitemGrid.transform);
                 go.SetActive(true);
                 go.GetComponent<ScienceDisaseaItem>().Refresh(upGradeCfg.patientIds[i]);
             }

@@ -87,8 +87,7 @@ namespace LianMap
 
         public virtual PatientInfo InitMyInfo(IsOtherPatient isOther, SpecialPatientInfo specialInfo)
         {
-            var info = new PatientInfo(this, isOther, specialInfo);
-            data = info;
+            data = new PatientInfo(this, isOther, specialInfo);
             return data;
         }
 
@@ -326,7 +325,7 @@ namespace LianMap
         {
             if (gameObject != null)
             {
-                var ghost = Ghost.Create(gameObject);
+                Ghost.Create(gameObject);
                 RegisterHudState(PersonHudController.PersonState.Die);
                 HospitalManagerSystem.instance.YouAreAlreadyDie(this);
             }

@@ -15,8 +15,7 @@ namespace LianMap
 
         public override PatientInfo InitMyInfo(IsOtherPatient isOther, SpecialPatientInfo specialInfo)
         {
-            var info = new NAMEKUJIInfo(this, isOther, specialInfo);
-            data = info;
+            data = new NAMEKUJIInfo(this, isOther, specialInfo);
             return data;
         }
 

@@ -20,8 +20,7 @@ namespace LianMap
 
         public override PatientInfo InitMyInfo(IsOtherPatient isOther, SpecialPatientInfo specialInfo)
         {
-            var info = new NarcolepsyInfo(this, isOther, specialInfo);
-            data = info;
+            data = new NarcolepsyInfo(this, isOther, specialInfo);
             return data;
         }
 
