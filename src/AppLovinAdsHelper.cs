@@ -53,7 +53,7 @@ public class AppLovinAdsHelper : SimpleAdsHelper
         {
             // Only one pending callback is kept, so showing another ad before this one closes
             // replaces it.
-            vm = handleFinished;
+            adFinishedCallback = handleFinished;
             AppLovin.ShowInterstitial();
         }
         else
@@ -65,7 +65,7 @@ public class AppLovinAdsHelper : SimpleAdsHelper
     {
         if (AppLovin.IsIncentInterstitialReady())
         {
-            vm = handleFinished;
+            adFinishedCallback = handleFinished;
             AppLovin.ShowRewardedInterstitial();
         }
         else
@@ -93,11 +93,11 @@ public class AppLovinAdsHelper : SimpleAdsHelper
     /// </summary>
     public void FinishAdCallback()
     {
-        if (!ReferenceEquals(vm, null))
+        if (!ReferenceEquals(adFinishedCallback, null))
         {
-            vm();
+            adFinishedCallback();
         }
-        vm = null;
+        adFinishedCallback = null;
     }
 
     public void SetVideoReady(bool val)

@@ -33,7 +33,7 @@ public class DailyItemController : MonoBehaviour
     public GameObject mCompeleteObj;
     public UISprite mExpIconBg;
     public UISprite mCoinIconBg;
-    bool NetEvening = false;
+    bool isRequesting = false;
     bool curState;
     TweenScale expScale;
     TweenScale moneyScale;
@@ -144,11 +144,11 @@ public class DailyItemController : MonoBehaviour
                 // Completed tasks draw from the normal atlases and unfinished ones from the gray
                 // atlases.
                 curState = mInfo.mTaskInfos[mType].mCompelete;
-                UIAtlas resAlt = Resources.Load<UIAtlas>(curState ? NORMAL_RESOURCE_ATLAS : GRAY_RESOURCE_ATLAS);
+                UIAtlas resAtlas = Resources.Load<UIAtlas>(curState ? NORMAL_RESOURCE_ATLAS : GRAY_RESOURCE_ATLAS);
                 UIAtlas backgroundAtlas = curState ? normalDailyAtlas : grayDailyAtlas;
-                mExpSprite.atlas = resAlt;
+                mExpSprite.atlas = resAtlas;
                 mExpIconBg.atlas = backgroundAtlas;
-                mCoinSprite.atlas = resAlt;
+                mCoinSprite.atlas = resAtlas;
                 mCoinIconBg.atlas = backgroundAtlas;
                 mTitle.effectColor = curState ? titleEffectColor : grayColor;
                 mProgress.color = curState ? progressColor : grayColor;
@@ -164,10 +164,10 @@ public class DailyItemController : MonoBehaviour
                 break;
             case DailyType.total:
                 curState = mInfo.mCompelete;
-                UIAtlas resAlt2 = Resources.Load<UIAtlas>(curState ? NORMAL_RESOURCE_ATLAS : GRAY_RESOURCE_ATLAS);
-                mExpSprite.atlas = resAlt2;
+                UIAtlas resAtlas2 = Resources.Load<UIAtlas>(curState ? NORMAL_RESOURCE_ATLAS : GRAY_RESOURCE_ATLAS);
+                mExpSprite.atlas = resAtlas2;
                 mExpIconBg.atlas = curState ? normalDailyAtlas : grayDailyAtlas;
-                mCoinSprite.atlas = resAlt2;
+                mCoinSprite.atlas = resAtlas2;
                 mCoinIconBg.atlas = curState ? normalDailyAtlas : grayDailyAtlas;
                 mTitle.effectColor = curState ? titleEffectColor : grayColor;
                 mProgress.color = curState ? progressColor : grayColor;
@@ -288,22 +288,22 @@ public class DailyItemController : MonoBehaviour
 
     void CallRecv()
     {
-        // NetEvening blocks a second request until OnRevcSuccess or Fail clears it.
-        if (NetEvening)
+        // isRequesting blocks a second request until OnRecvSuccess or Fail clears it.
+        if (isRequesting)
         {
             return;
         }
-        NetEvening = true;
-        SocketNetCommand command = new SocketNetCommand(NetProtocol.ON_DAILY_RECV, OnRevcSuccess, Fail);
+        isRequesting = true;
+        SocketNetCommand command = new SocketNetCommand(NetProtocol.ON_DAILY_RECV, OnRecvSuccess, Fail);
         // The task type's integer value tells the server which reward to grant. The total tile
         // sends its own value too.
         command.AddField("id", (int)mType);
         SocketDelayManager.Instance.SendDelay(command);
     }
 
-    void OnRevcSuccess(JsonValue json)
+    void OnRecvSuccess(JsonValue json)
     {
-        NetEvening = false;
+        isRequesting = false;
 
         KnapsackManager.GetInstance().ProcessCurrency(json);
 
@@ -326,7 +326,7 @@ public class DailyItemController : MonoBehaviour
 
     void Fail(JsonValue json)
     {
-        NetEvening = false;
+        isRequesting = false;
         // The server code selects the localized message under the key server_sc_ followed by the
         // code.
         int sc = json.Get("sc").GetInt();

@@ -50,12 +50,12 @@ public class DailyPanelController : MonoBehaviour
     /// <summary>
     /// These overloads only adapt the event signatures. Their arguments are unused.
     /// </summary>
-    private void OnRefresh(LianMapPatient configId)
+    private void OnRefresh(LianMapPatient patient)
     {
         OnRefresh();
     }
 
-    private void OnRefresh(int configId)
+    private void OnRefresh(int income)
     {
         OnRefresh();
     }

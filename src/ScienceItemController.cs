@@ -126,13 +126,13 @@ public class ScienceItemController : MonoBehaviour {
    {
    	    int diamond = Mathf.FloorToInt(cdTime * 1f / techSpeedUpCostUnit);
 		if (!KnapsackManager.GetInstance ().IsItemEnough (new KnapsackItem (KnapsackType.Diamond, diamond), true, (g) => {
-           TechnologyManager.GetInstance().OnSpeedScience((int)_Config.id, OnSpeedSuess);
+           TechnologyManager.GetInstance().OnSpeedScience((int)_Config.id, OnSpeedSuccess);
         })) {
 			return;
 		}
    }
 
-   void OnSpeedSuess()
+   void OnSpeedSuccess()
    {
        if (this.gameObject != null)
        {

@@ -5,7 +5,7 @@ using System;
 /// </summary>
 public class SimpleAdsHelper : IAdsHelper
 {
-    protected Action vm;
+    protected Action adFinishedCallback;
 
     public virtual void Init()
     {

@@ -198,7 +198,7 @@ public class SocialManager : BaseManager, IBaseManager
 			ConfirmDlg.CreateConfirmAndCancel(LanguageManager.GetInstance().GetText(key), delegate(UnityEngine.GameObject go)
 			{
 				this.RestartLogin(go, uid, thirdId);
-			}, new UIEventListener.VoidDelegate(this.CanelBindBack), string.Empty, string.Empty, false);
+			}, new UIEventListener.VoidDelegate(this.CancelBindBack), string.Empty, string.Empty, false);
 		}
 	}
 
@@ -213,7 +213,7 @@ public class SocialManager : BaseManager, IBaseManager
 		HTSceneManager.GetInstance().Logout();
 	}
 
-	private void CanelBindBack(UnityEngine.GameObject go)
+	private void CancelBindBack(UnityEngine.GameObject go)
 	{
 		this.Logout();
 	}

@@ -53,12 +53,12 @@ public class UpgradeController : MonoBehaviour
         // Both grids are cleared so a repeated Init does not stack old entries.
         NGUITools.DestroyChildren(itemGrid.transform);
         NGUITools.DestroyChildren(newitemGrid.transform);
-        List<int> diss = TechnologyManager.GetInstance().GetPatientIds(curConfig.id, curConfig.level);
-        for (int i = 0, length = diss.Count; i < length; i++)
+        List<int> patientIds = TechnologyManager.GetInstance().GetPatientIds(curConfig.id, curConfig.level);
+        for (int i = 0, length = patientIds.Count; i < length; i++)
         {
             GameObject go = GameObject.Instantiate(template,itemGrid.transform);
             go.SetActive(true);
-            go.GetComponent<ScienceDisaseaItem>().Refresh(diss[i]);
+            go.GetComponent<ScienceDisaseaItem>().Refresh(patientIds[i]);
         }
         if (upGradeCfg != null)
         {

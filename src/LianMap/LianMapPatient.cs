@@ -492,7 +492,7 @@ namespace LianMap
         {
             ClearHudState();
             RegisterHudState(PersonHudController.PersonState.Happy);
-            _PlayeCuredEffect();
+            _PlayCuredEffect();
             ChangedCuredState(true);
         }
 
@@ -536,7 +536,7 @@ namespace LianMap
 
         #region Effect
 
-        void _PlayeCuredEffect()
+        void _PlayCuredEffect()
         {
             effect.SetActive(true);
             // Each call starts its own 0.7 s timer that hides the effect.
