@@ -120,7 +120,7 @@ public class ScienceTests
             Assert.Equal("Another research is already running.", Ui.Under<WeakTip>().mLabel.text);
             Assert.True(Ui.Under<UpgradeController>());
             Engine.Step(1);
-            Assert.DoesNotContain(game.Server.Requests, r => (int)r["cmd"] == 22401);
+            Assert.DoesNotContain(game.Server.Requests, r => (int)r["cmd"] == NetProtocol.UP_SCIENCE);
         }
     }
 
@@ -137,7 +137,7 @@ public class ScienceTests
             Ui.Click(tile.gameObject);
             Ui.Click(Ui.Under<ConfirmDlg>().confirmBtn);
             Engine.Step(1);
-            Assert.DoesNotContain(game.Server.Requests, r => (int)r["cmd"] == 22402);
+            Assert.DoesNotContain(game.Server.Requests, r => (int)r["cmd"] == NetProtocol.SPEED_SCIENCE);
             Assert.Equal(1, TechnologyManager.GetInstance().mTechInfo.configDic[ScienceType.pharmacy].level);
         }
     }
